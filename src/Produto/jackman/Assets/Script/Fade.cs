@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+public class Fade : MonoBehaviour
+{
+    public Texture2D fadeOutTexture;
+    public float fadeSpeed = 1.0f;
+    private int drawDepth = -1000;
+    private float alpha = 10;
+    private float fadeDir = -0.5f;
+
+    void OnGUI()
+    {
+        alpha += fadeDir * fadeSpeed * Time.deltaTime;
+
+        alpha = Mathf.Clamp01(alpha);
+
+        Color fade = GUI.color;
+        GUI.color = new Color(fade.r, GUI.color.g, GUI.color.b, alpha);
+        GUI.depth = drawDepth;
+        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);
+    }
+
+    public float BeginFade(int direction)
+    {
+        fadeDir = direction;
+        return (fadeSpeed);
+    }
+
+    void OnLevelWasLoaded()
+    {
+        BeginFade(-1);
+    }
+}
