@@ -9,6 +9,7 @@ public class Som : MonoBehaviour {
         som = true;
         if (AudioListener.volume == 0)
         {
+            som = false;
             sem.transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z - 1);
         }
 	}
