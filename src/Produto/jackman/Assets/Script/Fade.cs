@@ -15,8 +15,7 @@ public class Fade : MonoBehaviour
 
         alpha = Mathf.Clamp01(alpha);
 
-        Color fade = GUI.color;
-        GUI.color = new Color(fade.r, GUI.color.g, GUI.color.b, alpha);
+        GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
         GUI.depth = drawDepth;
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);
     }
