@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Cada trabalho do jogo (J1..J15 de shared/JOBS.md) pelas cenas do programa de início, e as regras em
+// Cada trabalho do jogo pelas cenas do programa de início, e as regras em
 // que se apoiam. O engine stand-in é estático: os testes desta classe rodam um de cada vez.
 public class Testes
 {
@@ -25,7 +25,7 @@ public class Testes
     }
 
     [Fact]
-    public void J1_Play_carrega_a_Gameplay_de_fora_dela()
+    public void Play_carrega_a_Gameplay_de_fora_dela()
     {
         foreach (string cena in new[] { "Menu", "GameOver" })
         {
@@ -37,7 +37,7 @@ public class Testes
     }
 
     [Fact]
-    public void J2_About_abre_e_fecha_o_painel()
+    public void About_abre_e_fecha_o_painel()
     {
         Carregar("Menu");
         Clicar(640, 216);
@@ -51,7 +51,7 @@ public class Testes
     }
 
     [Fact]
-    public void J3_Som_liga_e_desliga_e_a_cena_abre_muda()
+    public void Som_liga_e_desliga_e_a_cena_abre_muda()
     {
         Carregar("Menu");
         Clicar(1072, 648);
@@ -68,7 +68,7 @@ public class Testes
     }
 
     [Fact]
-    public void J4_Jack_sobe_com_Fire1_e_cai_sem()
+    public void Jack_sobe_com_Fire1_e_cai_sem()
     {
         Carregar("Gameplay");
         Input.fire1Held = true;
@@ -85,7 +85,7 @@ public class Testes
     }
 
     [Fact]
-    public void J5_June_persegue_Jack_com_a_base_embaixo()
+    public void June_persegue_Jack_com_a_base_embaixo()
     {
         Carregar("Gameplay");
         Quadros(300);
@@ -97,7 +97,7 @@ public class Testes
     }
 
     [Fact]
-    public void J6_O_tiro_voa_e_acerta_Jack()
+    public void O_tiro_voa_e_acerta_Jack()
     {
         Carregar("Gameplay");
         float x = Posicao("Tiro").x;
@@ -115,7 +115,7 @@ public class Testes
     }
 
     [Fact]
-    public void J7_Jack_pega_a_moeda()
+    public void Jack_pega_a_moeda()
     {
         Carregar("Gameplay");
         PegarMoeda();
@@ -132,7 +132,7 @@ public class Testes
     }
 
     [Fact]
-    public void J8_O_fim_da_corrida_mostra_reiniciar_que_guarda_o_recorde()
+    public void O_fim_da_corrida_mostra_reiniciar_que_guarda_o_recorde()
     {
         PerderAsVidas();
         PlayerPrefs.SetInt("Score", 3);
@@ -150,7 +150,7 @@ public class Testes
     }
 
     [Fact]
-    public void J9_O_video_assistido_da_mais_uma_vida()
+    public void O_video_assistido_da_mais_uma_vida()
     {
         PerderAsVidas();
         Engine.Frame();
@@ -173,7 +173,7 @@ public class Testes
     }
 
     [Fact]
-    public void J10_GameOver_mostra_os_pontos_e_toca_uma_vez()
+    public void GameOver_mostra_os_pontos_e_toca_uma_vez()
     {
         PlayerPrefs.SetInt("Score", 2);
         PlayerPrefs.SetInt("HighScore", 5);
@@ -185,7 +185,7 @@ public class Testes
     }
 
     [Fact]
-    public void J11_A_cena_aparece_do_escuro()
+    public void A_cena_aparece_do_escuro()
     {
         foreach (string cena in new[] { "Menu", "Gameplay" })
         {
@@ -197,7 +197,7 @@ public class Testes
     }
 
     [Fact]
-    public void J12_Os_fundos_correm_cada_um_na_sua_velocidade()
+    public void Os_fundos_correm_cada_um_na_sua_velocidade()
     {
         Carregar("Gameplay");
         Quadros(49);
@@ -208,7 +208,7 @@ public class Testes
     }
 
     [Fact]
-    public void J13_O_aviao_volta_ao_inicio_numa_altura_ao_acaso()
+    public void O_aviao_volta_ao_inicio_numa_altura_ao_acaso()
     {
         Carregar("Gameplay");
         float x = Posicao("Aviao").x;
@@ -222,7 +222,7 @@ public class Testes
     }
 
     [Fact]
-    public void J14_O_carro_volta_com_o_som_e_uma_cor()
+    public void O_carro_volta_com_o_som_e_uma_cor()
     {
         Carregar("Gameplay");
         Quadros(337);
@@ -232,7 +232,7 @@ public class Testes
     }
 
     [Fact]
-    public void J15_O_recorde_fica_para_o_proximo_inicio()
+    public void O_recorde_fica_para_o_proximo_inicio()
     {
         string pasta = Directory.CreateTempSubdirectory().FullName;
         Assert.Contains("Score: 1\nHighscore: 1", Iniciar(pasta, "partida.txt"));
